@@ -8,6 +8,11 @@ namespace Quanolor.Models
     public class Methods
     {
         /// <summary>
+        /// The web service's base address; both calls build their address from it.
+        /// </summary>
+        public static string ServisAdresi = "https://api.example";
+
+        /// <summary>
         /// Returns the site address from the remote service, or the fallback address when the call
         /// throws or gets a non-success status.
         /// </summary>
@@ -16,7 +21,7 @@ namespace Quanolor.Models
             string sonuc = "https://portal.example/";
             try
             {
-                string url = "https://api.example/api/mobil/quanolor";
+                string url = ServisAdresi + "/api/mobil/quanolor";
                 var httpClient = new HttpClient();
                 var response = await httpClient.GetAsync(url);
                 if (response.IsSuccessStatusCode)
@@ -39,7 +44,7 @@ namespace Quanolor.Models
             bool sonuc = false;
             try
             {
-                string url = "https://api.example/api/mobil/QuanolorWebviewGoster";
+                string url = ServisAdresi + "/api/mobil/QuanolorWebviewGoster";
                 var httpClient = new HttpClient();
                 var response = await httpClient.GetAsync(url);
                 if (response.IsSuccessStatusCode)
