@@ -45,11 +45,7 @@ namespace Quanolor.Tests
         {
             using (var servis = QuanolorApi.Baslat(0, Site, true))
             {
-                Xamarin.Forms.Forms.Init();
-                Methods.ServisAdresi = servis.Urls.First();
-                var sayfa = new FrmSite();
-                sayfa.SendAppearing();
-                Xamarin.Forms.Forms.Run();
+                var sayfa = (FrmSite)((NavigationPage)Program.Baslat(servis.Urls.First()).MainPage).CurrentPage;
                 Assert.Equal(Site, ((UrlWebViewSource)((WebView)sayfa.Content).Source).Url);
             }
         }
