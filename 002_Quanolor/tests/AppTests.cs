@@ -67,6 +67,11 @@ namespace Quanolor.Tests
                 Methods.ServisAdresi = servis.Urls.First() + "/yok";
                 Assert.Equal("https://portal.example/", await new Methods().Quanolor());
             }
+            using (var servis = QuanolorApi.Baslat(0, null, false))
+            {
+                Methods.ServisAdresi = servis.Urls.First();
+                Assert.Equal("https://portal.example/", await new Methods().Quanolor());
+            }
             Methods.ServisAdresi = "http://127.0.0.1:1";
             Assert.False(await new Methods().QuanolorWebviewGoster());
         }

@@ -22,14 +22,14 @@ namespace Quanolor.Models
             try
             {
                 string url = ServisAdresi + "/api/mobil/quanolor";
-                var httpClient = new HttpClient();
-                var response = await httpClient.GetAsync(url);
+                using var httpClient = new HttpClient();
+                using var response = await httpClient.GetAsync(url);
                 if (response.IsSuccessStatusCode)
                 {
                     string result = response.Content.ReadAsStringAsync().Result;
-                    // The body must be a quoted JSON string; anything else throws and keeps the
-                    // fallback.
-                    sonuc = JsonConvert.DeserializeObject<string>(result);
+                    // The body must be a quoted JSON string; anything else throws, and an empty body
+                    // or null gives null, both keeping the fallback.
+                    sonuc = JsonConvert.DeserializeObject<string>(result) ?? sonuc;
                 }
             }
             catch (Exception)
@@ -45,8 +45,8 @@ namespace Quanolor.Models
             try
             {
                 string url = ServisAdresi + "/api/mobil/QuanolorWebviewGoster";
-                var httpClient = new HttpClient();
-                var response = await httpClient.GetAsync(url);
+                using var httpClient = new HttpClient();
+                using var response = await httpClient.GetAsync(url);
                 if (response.IsSuccessStatusCode)
                 {
                     string result = response.Content.ReadAsStringAsync().Result;
